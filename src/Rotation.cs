@@ -4,7 +4,7 @@ public class Rotation : BaseAnimation
 {
     Transform Player;
     public float speed;
-    public short verso; //0 orario, 1 antiorario
+    public short verso; //-1 orario, 1 antiorario
     public short direction; //0 per il basso, 1 per sinistra, 2 per l'alto, 3 per destra
     public float distance;
     Vector3 initPos;
@@ -37,7 +37,7 @@ public class Rotation : BaseAnimation
                     transform.localPosition = new Vector3(-5f, 5f, 0.0f);
                     break;
                 case 1:
-                    transform.localPosition = new Vector3(5f, -5f, 0.0f);
+                    transform.localPosition = new Vector3(5f, 5f, 0.0f);
                     break;
                 case 2:
                     transform.localPosition = new Vector3(5f, -5f, 0.0f);
