@@ -102,7 +102,7 @@ public class Tunnel : MonoBehaviour{
 			// 3 followed by 4 gives delay_matrix_0[3,4] = 12.
 			Global.after_delay = delay_matrix[pa,pending_animation];
 			if(Global.current_track == TRACK.MAELSTROM){
-				if(UnityEngine.Random.Range(0,3) == 9){
+				if(UnityEngine.Random.Range(0,3) == 0){
 					if(UnityEngine.Random.Range(0,5) == 0 && Global.tunnelRotation.canMaelstromGo()){
 						Global.tunnelRotation.maelstrom(rot_dalays[pa]);
 						Global.after_delay += 8 + rot_dalays[pending_animation]*2;
