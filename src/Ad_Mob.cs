@@ -20,6 +20,7 @@ public class Ad_Mob : MonoBehaviour {
         {
             DontDestroyOnLoad(transform.gameObject);
             SecurePlayerPrefs.Init();
+            Soomla.Store.StoreEvents.OnItemPurchased += id => Menu_GUI.PurchaseComplete();
             social_active = true;
         }
         else
@@ -52,11 +53,22 @@ public class Ad_Mob : MonoBehaviour {
 	
 	
 	public static void ShowTheBanner(){
+		if(!Global.web && admob != null && !ad_visible && SecurePlayerPrefs.GetInt(Keys.no_ads) == 0){
+			admob.showBanner();
+			ad_visible = true;
+		}
 	}
 	
 	public static void HideTheBanner(){
+		if(!Global.web && admob != null && ad_visible){
+			admob.hideBanner();
+			ad_visible = false;
+		}
 	}
 	
 	public static void ShowTheInterstitial(){
+		if(!Global.web && admobInt != null){
+			admobInt.showInterstitial();
+		}
 	}
 }
