@@ -119,7 +119,7 @@ public class Menu_GUI : MonoBehaviour
 
 	/// <summary>
 	/// Goes false once a touch has been dragged more than 20 px, so a swipe over the button row is
-	/// not taken as a press. It is reset on release.
+	/// not taken as a press. It is reset on the next press, as OnGUI reads it after Update.
 	/// </summary>
 	private bool click_ok = true;
 
@@ -332,6 +332,7 @@ public class Menu_GUI : MonoBehaviour
 			{
 				this.inizio_drag = Input.mousePosition.x;
 				this.drag_offset = 0f;
+				this.click_ok = true;
 			}
 			if (Input.GetMouseButton(0))
 			{
@@ -374,7 +375,6 @@ public class Menu_GUI : MonoBehaviour
 				// Commit the drag into the resting offset.
 				this.new_pos = this.drag_offset + this.new_pos;
 				this.drag_offset = 0f;
-				this.click_ok = true;
 			}
 		}
 	}
