@@ -38,6 +38,8 @@ public static class Program
 		finger = new Vector3(x, Screen.height - y, 0f);
 		Input.SetMouse(finger, pressed);
 		Engine.Frame();
+		// A button pressed in a frame hides the ones drawn after it: one more frame draws them all.
+		if (!pressed) Engine.Frame();
 	}
 
 	public static void Command(string line)
