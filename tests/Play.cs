@@ -31,7 +31,11 @@ public static class Play
 				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => Copy(f.GetValue(null)));
 		foreach (KeyValuePair<FieldInfo, object> f in initial) f.Key.SetValue(null, Copy(f.Value));
-		if (!later) prefs = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".txt");
+		if (!later)
+		{
+			if (prefs != null) File.Delete(prefs);
+			prefs = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".txt");
+		}
 		PlayerPrefs.path = prefs;
 		UnityEngine.Random.seed = 3;
 		output = new StringWriter();
