@@ -134,7 +134,7 @@ namespace UnityEngine
 	/// Kept in a file, so a later start reads them.
 	public static class PlayerPrefs
 	{
-		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity-player-prefs.txt");
+		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity-player-prefs.txt");
 		static Dictionary<string, string> values;
 
 		static Dictionary<string, string> Values()
