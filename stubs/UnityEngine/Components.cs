@@ -73,7 +73,6 @@ namespace UnityEngine
 		public void SetColor(string name, Color c) { values[name] = c; }
 		public Color GetColor(string name) { object c; return values.TryGetValue(name, out c) ? (Color)c : Color.white; }
 		public void SetFloat(string name, float f) { values[name] = f; }
-		public float GetFloat(string name) { object f; return values.TryGetValue(name, out f) ? (float)f : 0f; }
 	}
 
 	public class Font : Object
