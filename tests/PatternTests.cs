@@ -115,5 +115,12 @@ public class PatternTests
 		Assert.Equal(630f, Mathf.Abs(Turn(() => Menu_GUI.maelstrom_counter == 1)), 1);
 		Vector3 player = GameObject.Find("Main Camera").transform.position - Global.rings[Global.array_index].transform.position;
 		Assert.True(Mathf.Abs(player.x) < 0.01f && Mathf.Abs(player.y) < 0.01f);
+
+		Play.Start();
+		SecurePlayerPrefs.SetInt(Keys.best, 500);
+		Play.Run("wait 1\nclick PLAY\nwait 0.3\nclick MAELSTROM\nwait 0.1");
+		UnityEngine.Object.Destroy(GameObject.Find("Main Camera").GetComponent<BoxCollider>());
+		Play.Run("wait 10");
+		Assert.True(Menu_GUI.rotazioni > 0, "the MAELSTROM patterns queue no rotation");
 	}
 }
