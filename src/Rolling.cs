@@ -28,7 +28,7 @@ public class Rolling : BaseAnimation {
             {
 					rot =  rot- totalRot -90;
 					current_ring += Vector3.back*10;
-					transform.Rotate(Vector3.right, -totalRot, Space.Self);					
+					transform.Rotate(Vector3.right, 90, Space.Self);					
 					totalRot = 0;
 					
 					transform.position += Vector3.back*10;
