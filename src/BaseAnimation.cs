@@ -60,5 +60,9 @@ abstract public class BaseAnimation : MonoBehaviour
             next_animation_pointer.pointed_by = null;
             first_of_pool = next_animation_pointer;
         }
+        else
+        {
+            first_of_pool = null;
+        }
     }
 }
