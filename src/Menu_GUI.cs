@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -122,10 +121,6 @@ public class Menu_GUI : MonoBehaviour
 	/// not taken as a press. It is reset on the next press, as OnGUI reads it after Update.
 	/// </summary>
 	private bool click_ok = true;
-
-	public Menu_GUI()
-	{
-	}
 
 	private void Start()
 	{
@@ -258,15 +253,15 @@ public class Menu_GUI : MonoBehaviour
 		{
 			this.testo_maelstrom = "MAELSTROM";
 		}
-		// num is a border in pixels of one pixel per 400 px of width, so 2 at 800 px.
-		int num = Screen.width / 400;
-		Menu_GUI.bar_x = (float)(-(float)Screen.width) / 2f + (float)num;
-		Menu_GUI.bar_y = (float)Screen.height / 2f - 3f * (float)Screen.height / 100f + (float)num;
+		// The border in pixels: one pixel per 400 px of width, so 2 at 800 px.
+		int bordo = Screen.width / 400;
+		Menu_GUI.bar_x = (float)(-(float)Screen.width) / 2f + (float)bordo;
+		Menu_GUI.bar_y = (float)Screen.height / 2f - 3f * (float)Screen.height / 100f + (float)bordo;
 		// Pixels per point, so 1000 points fill the bar. At 800 px this is 796 / 1000 = 0.796.
-		Menu_GUI.bar_w = (float)(Screen.width - 2 * num) / 1000f;
+		Menu_GUI.bar_w = (float)(Screen.width - 2 * bordo) / 1000f;
 		// The bar is 3% of the screen height, less the top and bottom border.
-		Menu_GUI.bar_h = 3f * (float)Screen.height / 100f - (float)(2 * num);
-		Menu_GUI.bar_back.pixelInset = new Rect(Menu_GUI.bar_x - (float)num, Menu_GUI.bar_y - (float)num, (float)Screen.width, Menu_GUI.bar_h + (float)(2 * num));
+		Menu_GUI.bar_h = 3f * (float)Screen.height / 100f - (float)(2 * bordo);
+		Menu_GUI.bar_back.pixelInset = new Rect(Menu_GUI.bar_x - (float)bordo, Menu_GUI.bar_y - (float)bordo, (float)Screen.width, Menu_GUI.bar_h + (float)(2 * bordo));
 		Menu_GUI.bar_score.color = new Color(0f, 1f, 0f);
 		Menu_GUI.bar_best.color = new Color(1f, 0f, 0f);
 		if (!Move.play)
@@ -345,21 +340,21 @@ public class Menu_GUI : MonoBehaviour
 				}
 				// After a death the row may hold six buttons, so its limit comes from
 				// manage_pre_death.
-				float num;
+				float limite;
 				if (Move.morte)
 				{
-					num = this.margine_sup_death;
+					limite = this.margine_sup_death;
 				}
 				else
 				{
-					num = this.margine_sup;
+					limite = this.margine_sup;
 				}
-				// Clamp so that new_pos + drag_offset stays within [-num, margine_inf]. When the
+				// Clamp so that new_pos + drag_offset stays within [-limite, margine_inf]. When the
 				// edge is hit, the drag restarts from the current finger position so that moving
 				// back scrolls at once.
-				if (-this.drag_offset - this.new_pos > num)
+				if (-this.drag_offset - this.new_pos > limite)
 				{
-					this.new_pos = -num;
+					this.new_pos = -limite;
 					this.drag_offset = 0f;
 					this.inizio_drag = Input.mousePosition.x;
 				}
@@ -393,13 +388,13 @@ public class Menu_GUI : MonoBehaviour
 			{
 				return;
 			}
-			int[] array;
+			int[] death_slots;
 			// Maps each death button to a slot. Web entries of -1 belong to buttons that are
 			// guarded by !Global.web, so they are never used as an index. The web build packs
 			// return, play and rate into slots 1 to 3.
 			if (Global.web)
 			{
-				array = new int[]
+				death_slots = new int[]
 				{
 					-1,
 					1,
@@ -411,7 +406,7 @@ public class Menu_GUI : MonoBehaviour
 			}
 			else
 			{
-				array = new int[]
+				death_slots = new int[]
 				{
 					0,
 					1,
@@ -421,14 +416,14 @@ public class Menu_GUI : MonoBehaviour
 					5
 				};
 			}
-			if (!Global.web && GUI.Button(new Rect(this.posizioni_base[array[0]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "EXIT", Menu_GUI.style))
+			if (!Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[0]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "EXIT", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
 					Application.Quit();
 				}
 			}
-			else if (GUI.Button(new Rect(this.posizioni_base[array[1]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "RETURN\n\nTO THE\n\nMENU", Menu_GUI.style))
+			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[1]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "RETURN\n\nTO THE\n\nMENU", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -439,7 +434,7 @@ public class Menu_GUI : MonoBehaviour
 					Application.LoadLevel("LoadingScene");
 				}
 			}
-			else if (GUI.Button(new Rect(this.posizioni_base[array[2]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PLAY\n\nAGAIN", Menu_GUI.style))
+			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[2]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PLAY\n\nAGAIN", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -451,7 +446,7 @@ public class Menu_GUI : MonoBehaviour
 					Application.LoadLevel("LoadingScene");
 				}
 			}
-			else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[array[3]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SHARE\n\nON\n\nFACEBOOK", Menu_GUI.style))
+			else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[3]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SHARE\n\nON\n\nFACEBOOK", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -459,7 +454,7 @@ public class Menu_GUI : MonoBehaviour
 					Facebook_Script.StandardPost();
 				}
 			}
-			else if (GUI.Button(new Rect(this.posizioni_base[array[4]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), this.rate_string, Menu_GUI.style))
+			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[4]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), this.rate_string, Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -474,7 +469,7 @@ public class Menu_GUI : MonoBehaviour
 					}
 				}
 			}
-			else if (SecurePlayerPrefs.GetInt(Keys.no_ads) == 0 && !Global.web && GUI.Button(new Rect(this.posizioni_base[array[5]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "Remove\n\nthe\n\nads", Menu_GUI.style) && this.click_ok)
+			else if (SecurePlayerPrefs.GetInt(Keys.no_ads) == 0 && !Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[5]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "Remove\n\nthe\n\nads", Menu_GUI.style) && this.click_ok)
 			{
 				AudioManager.PlayEffect(Effects.click);
 				Soomla.Store.StoreInventory.BuyItem("no_ads");
@@ -518,10 +513,10 @@ public class Menu_GUI : MonoBehaviour
 			}
 			else if (!this.returning)
 			{
-				int[] array2;
+				int[] menu_slots;
 				if (Global.web)
 				{
-					array2 = new int[]
+					menu_slots = new int[]
 					{
 						3,
 						1,
@@ -530,14 +525,14 @@ public class Menu_GUI : MonoBehaviour
 				}
 				else
 				{
-					array2 = new int[]
+					menu_slots = new int[]
 					{
 						0,
 						1,
 						2
 					};
 				}
-				if (GUI.Button(new Rect(this.posizioni_base[array2[0]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "ABOUT", Menu_GUI.style))
+				if (GUI.Button(new Rect(this.posizioni_base[menu_slots[0]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "ABOUT", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -545,7 +540,7 @@ public class Menu_GUI : MonoBehaviour
 						Application.LoadLevel("AboutScene");
 					}
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[array2[1]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SETTINGS", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[menu_slots[1]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SETTINGS", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -553,7 +548,7 @@ public class Menu_GUI : MonoBehaviour
 						Application.LoadLevel("SettingsScene");
 					}
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[array2[2]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PLAY", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[menu_slots[2]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PLAY", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -645,16 +640,16 @@ public class Menu_GUI : MonoBehaviour
 	/// </summary>
 	private string select_Text(bool t)
 	{
-		int num;
+		int first_tip;
 		if (Global.web)
 		{
 			// The web build skips the first three tips, which are about touch, mixed and the
 			// accelerometer. Random.Range excludes its upper bound, so every index is valid.
-			num = 3;
+			first_tip = 3;
 		}
 		else
 		{
-			num = 0;
+			first_tip = 0;
 		}
 		return string.Concat(new object[]
 		{
@@ -662,7 +657,7 @@ public class Menu_GUI : MonoBehaviour
 			"<size=",
 			(int)(15f * Menu_GUI.font_ratio),
 			">\n\n\nTip: ",
-			this.input_tips[UnityEngine.Random.Range(num, this.input_tips.Length)],
+			this.input_tips[UnityEngine.Random.Range(first_tip, this.input_tips.Length)],
 			"</size>"
 		});
 	}
