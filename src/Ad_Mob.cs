@@ -15,7 +15,7 @@ public class Ad_Mob : MonoBehaviour {
 	
 	
 	void Awake(){
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
         if (!social_active)
         {
             DontDestroyOnLoad(transform.gameObject);

@@ -169,7 +169,7 @@ public class Menu_GUI : MonoBehaviour
 		Menu_GUI.end_death_animation = false;
 		// The layout is designed for an 800 px wide screen. At a width of 400, font_ratio is 0.5
 		// and the base font is 10.
-		Menu_GUI.font_ratio = (float)Screen.width / 800f;
+		Menu_GUI.font_ratio = Screen.width / 800f;
 		Menu_GUI.style = new GUIStyle();
 		Menu_GUI.style.fontSize = (int)(20f * Menu_GUI.font_ratio);
 		Menu_GUI.style.richText = true;
@@ -187,7 +187,7 @@ public class Menu_GUI : MonoBehaviour
 		Menu_GUI.score_menu.SetActive(false);
 		// Position in viewport units, with y at 0 for the bottom. At 800x480, (480 - 232) / 3.2 /
 		// 480 is about 0.16.
-		Menu_GUI.avviso.transform.localPosition = new Vector3(0.5f, (float)(Screen.height - this.larghezza_bottone_input) / 3.2f / (float)Screen.height, 0f);
+		Menu_GUI.avviso.transform.localPosition = new Vector3(0.5f, (Screen.height - this.larghezza_bottone_input) / 3.2f / Screen.height, 0f);
 		Menu_GUI.avviso.SetActive(false);
 		Menu_GUI.avviso.guiText.fontSize = (int)(33f * Menu_GUI.font_ratio);
 		Menu_GUI.punteggio = 0;
@@ -195,19 +195,19 @@ public class Menu_GUI : MonoBehaviour
 		Menu_GUI.maelstrom_counter = 0;
 		for (int j = 0; j < 6; j++)
 		{
-			this.posizioni_base[j] = (float)((j + 1) * this.margine_corto + j * this.larghezza_bottone_input);
+			this.posizioni_base[j] = (j + 1) * this.margine_corto + j * this.larghezza_bottone_input;
 		}
 		// The farthest-left the row may scroll, for five buttons. At 800 px this is 993 + 116 -
 		// 400 = 709, which centres slot 4.
-		this.margine_sup = this.posizioni_base[4] + (float)(this.larghezza_bottone_input / 2) - (float)(Screen.width / 2);
+		this.margine_sup = this.posizioni_base[4] + this.larghezza_bottone_input / 2 - Screen.width / 2;
 		// The farthest-right the row may scroll, with slot 0 centred. At 800 px this is 400 - 116
 		// - 13 = 271.
-		this.margine_inf = (float)(Screen.width / 2 - this.larghezza_bottone_input / 2 - this.margine_corto);
+		this.margine_inf = Screen.width / 2 - this.larghezza_bottone_input / 2 - this.margine_corto;
 		// Offset that centres slot 2 (PLAY). At 800 px it is -503 + 400 - 116 = -219.
-		this.original_menu_pos = -this.posizioni_base[2] + (float)(Screen.width / 2) - (float)(this.larghezza_bottone_input / 2);
+		this.original_menu_pos = -this.posizioni_base[2] + Screen.width / 2 - this.larghezza_bottone_input / 2;
 		// Offset that centres slot 1 for the fixed three-button input and track rows. At 800 px it
 		// is 26.
-		this.original_login_pos = -this.posizioni_base[1] + (float)(Screen.width / 2) - (float)(this.larghezza_bottone_input / 2);
+		this.original_login_pos = -this.posizioni_base[1] + Screen.width / 2 - this.larghezza_bottone_input / 2;
 		this.new_pos = this.original_menu_pos;
 		// The saved colour index picks the button textures and text colours. Any value other than
 		// 0, 1 or 2 leaves the style unstyled.
@@ -255,13 +255,13 @@ public class Menu_GUI : MonoBehaviour
 		}
 		// The border in pixels: one pixel per 400 px of width, so 2 at 800 px.
 		int bordo = Screen.width / 400;
-		Menu_GUI.bar_x = (float)(-(float)Screen.width) / 2f + (float)bordo;
-		Menu_GUI.bar_y = (float)Screen.height / 2f - 3f * (float)Screen.height / 100f + (float)bordo;
+		Menu_GUI.bar_x = -Screen.width / 2f + bordo;
+		Menu_GUI.bar_y = Screen.height / 2f - 3f * Screen.height / 100f + bordo;
 		// Pixels per point, so 1000 points fill the bar. At 800 px this is 796 / 1000 = 0.796.
-		Menu_GUI.bar_w = (float)(Screen.width - 2 * bordo) / 1000f;
+		Menu_GUI.bar_w = (Screen.width - 2 * bordo) / 1000f;
 		// The bar is 3% of the screen height, less the top and bottom border.
-		Menu_GUI.bar_h = 3f * (float)Screen.height / 100f - (float)(2 * bordo);
-		Menu_GUI.bar_back.pixelInset = new Rect(Menu_GUI.bar_x - (float)bordo, Menu_GUI.bar_y - (float)bordo, (float)Screen.width, Menu_GUI.bar_h + (float)(2 * bordo));
+		Menu_GUI.bar_h = 3f * Screen.height / 100f - 2 * bordo;
+		Menu_GUI.bar_back.pixelInset = new Rect(Menu_GUI.bar_x - bordo, Menu_GUI.bar_y - bordo, Screen.width, Menu_GUI.bar_h + 2 * bordo);
 		Menu_GUI.bar_score.color = new Color(0f, 1f, 0f);
 		Menu_GUI.bar_best.color = new Color(1f, 0f, 0f);
 		if (!Move.play)
@@ -416,14 +416,14 @@ public class Menu_GUI : MonoBehaviour
 					5
 				};
 			}
-			if (!Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[0]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "EXIT", Menu_GUI.style))
+			if (!Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[0]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "EXIT", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
 					Application.Quit();
 				}
 			}
-			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[1]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "RETURN\n\nTO THE\n\nMENU", Menu_GUI.style))
+			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[1]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "RETURN\n\nTO THE\n\nMENU", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -434,7 +434,7 @@ public class Menu_GUI : MonoBehaviour
 					Application.LoadLevel("LoadingScene");
 				}
 			}
-			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[2]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PLAY\n\nAGAIN", Menu_GUI.style))
+			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[2]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "PLAY\n\nAGAIN", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -446,7 +446,7 @@ public class Menu_GUI : MonoBehaviour
 					Application.LoadLevel("LoadingScene");
 				}
 			}
-			else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[3]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SHARE\n\nON\n\nFACEBOOK", Menu_GUI.style))
+			else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[3]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "SHARE\n\nON\n\nFACEBOOK", Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -454,7 +454,7 @@ public class Menu_GUI : MonoBehaviour
 					Facebook_Script.StandardPost();
 				}
 			}
-			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[4]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), this.rate_string, Menu_GUI.style))
+			else if (GUI.Button(new Rect(this.posizioni_base[death_slots[4]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), this.rate_string, Menu_GUI.style))
 			{
 				if (this.click_ok)
 				{
@@ -469,7 +469,7 @@ public class Menu_GUI : MonoBehaviour
 					}
 				}
 			}
-			else if (SecurePlayerPrefs.GetInt(Keys.no_ads) == 0 && !Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[5]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "Remove\n\nthe\n\nads", Menu_GUI.style) && this.click_ok)
+			else if (SecurePlayerPrefs.GetInt(Keys.no_ads) == 0 && !Global.web && GUI.Button(new Rect(this.posizioni_base[death_slots[5]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "Remove\n\nthe\n\nads", Menu_GUI.style) && this.click_ok)
 			{
 				AudioManager.PlayEffect(Effects.click);
 				Soomla.Store.StoreInventory.BuyItem("no_ads");
@@ -480,17 +480,17 @@ public class Menu_GUI : MonoBehaviour
 			// The input and track rows use a fixed offset and ignore dragging.
 			if (Menu_GUI.login)
 			{
-				if (GUI.Button(new Rect(this.posizioni_base[0] + this.original_login_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "TOUCH\n\n\n" + this.new_size + "Use only\none\nfinger.</size>", Menu_GUI.style))
+				if (GUI.Button(new Rect(this.posizioni_base[0] + this.original_login_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "TOUCH\n\n\n" + this.new_size + "Use only\none\nfinger.</size>", Menu_GUI.style))
 				{
 					AudioManager.PlayEffect(Effects.click);
 					this.inputToSelection(0);
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[1] + this.original_login_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "TILT\n\n\n" + this.new_size + "rotate\nthe\ndevice.</size>", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[1] + this.original_login_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "TILT\n\n\n" + this.new_size + "rotate\nthe\ndevice.</size>", Menu_GUI.style))
 				{
 					AudioManager.PlayEffect(Effects.click);
 					this.inputToSelection(1);
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[2] + this.original_login_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "MIXED\n\n\n" + this.new_size + "L-R : touch\nand\nU-D : rotate.</size>", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[2] + this.original_login_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "MIXED\n\n\n" + this.new_size + "L-R : touch\nand\nU-D : rotate.</size>", Menu_GUI.style))
 				{
 					AudioManager.PlayEffect(Effects.click);
 					this.inputToSelection(2);
@@ -498,15 +498,15 @@ public class Menu_GUI : MonoBehaviour
 			}
 			else if (Menu_GUI.track_selection)
 			{
-				if (GUI.Button(new Rect(this.posizioni_base[0] + this.original_login_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PRACTICE", Menu_GUI.style))
+				if (GUI.Button(new Rect(this.posizioni_base[0] + this.original_login_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "PRACTICE", Menu_GUI.style))
 				{
 					this.prepareTrack(TRACK.PRACTICE);
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[1] + this.original_login_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SUPERLUMINAL", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[1] + this.original_login_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "SUPERLUMINAL", Menu_GUI.style))
 				{
 					this.prepareTrack(TRACK.SUPERLUMINAL);
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[2] + this.original_login_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), this.testo_maelstrom, Menu_GUI.style_gray) && SecurePlayerPrefs.GetInt(Keys.best) >= 500)
+				else if (GUI.Button(new Rect(this.posizioni_base[2] + this.original_login_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), this.testo_maelstrom, Menu_GUI.style_gray) && SecurePlayerPrefs.GetInt(Keys.best) >= 500)
 				{
 					this.prepareTrack(TRACK.MAELSTROM);
 				}
@@ -532,7 +532,7 @@ public class Menu_GUI : MonoBehaviour
 						2
 					};
 				}
-				if (GUI.Button(new Rect(this.posizioni_base[menu_slots[0]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "ABOUT", Menu_GUI.style))
+				if (GUI.Button(new Rect(this.posizioni_base[menu_slots[0]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "ABOUT", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -540,7 +540,7 @@ public class Menu_GUI : MonoBehaviour
 						Application.LoadLevel("AboutScene");
 					}
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[menu_slots[1]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "SETTINGS", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[menu_slots[1]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "SETTINGS", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -548,7 +548,7 @@ public class Menu_GUI : MonoBehaviour
 						Application.LoadLevel("SettingsScene");
 					}
 				}
-				else if (GUI.Button(new Rect(this.posizioni_base[menu_slots[2]] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "PLAY", Menu_GUI.style))
+				else if (GUI.Button(new Rect(this.posizioni_base[menu_slots[2]] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "PLAY", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -593,7 +593,7 @@ public class Menu_GUI : MonoBehaviour
 						base.StartCoroutine("gradualFade", 1);
 					}
 				}
-				else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[3] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "ACHIEVEMENTS", Menu_GUI.style))
+				else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[3] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "ACHIEVEMENTS", Menu_GUI.style))
 				{
 					if (this.click_ok)
 					{
@@ -601,12 +601,12 @@ public class Menu_GUI : MonoBehaviour
 						Social.ShowAchievementsUI();
 					}
 				}
-				else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[4] + this.drag_offset + this.new_pos, (float)(Screen.height / 2 - this.larghezza_bottone_input / 2), (float)this.larghezza_bottone_input, (float)this.larghezza_bottone_input), "LEADERBOARD", Menu_GUI.style) && this.click_ok)
+				else if (!Global.web && GUI.Button(new Rect(this.posizioni_base[4] + this.drag_offset + this.new_pos, Screen.height / 2 - this.larghezza_bottone_input / 2, this.larghezza_bottone_input, this.larghezza_bottone_input), "LEADERBOARD", Menu_GUI.style) && this.click_ok)
 				{
 					AudioManager.PlayEffect(Effects.click);
 					// The best score is reported first, and the board opens only if the report
 					// succeeds.
-					Social.ReportScore((long)SecurePlayerPrefs.GetInt(Keys.best), "YOUR_LEADERBOARD_ID", delegate(bool success)
+					Social.ReportScore(SecurePlayerPrefs.GetInt(Keys.best), "YOUR_LEADERBOARD_ID", delegate(bool success)
 					{
 						if (success)
 						{
@@ -699,7 +699,7 @@ public class Menu_GUI : MonoBehaviour
 	{
 		Menu_GUI.active_gui_score(false);
 		Menu_GUI.score_menu.guiText.fontSize = (int)(33f * Menu_GUI.font_ratio);
-		Menu_GUI.score_menu.transform.localPosition = new Vector3(0.5f, 1f - (float)(Screen.height - Menu_GUI.myself.larghezza_bottone_input) / 3.2f / (float)Screen.height, 0f);
+		Menu_GUI.score_menu.transform.localPosition = new Vector3(0.5f, 1f - (Screen.height - Menu_GUI.myself.larghezza_bottone_input) / 3.2f / Screen.height, 0f);
 		AudioManager.StopSong();
 		AudioManager.PlayEffect(Effects.death);
 		if (!Global.web && SecurePlayerPrefs.GetInt(Keys.no_ads) == 0)
@@ -710,7 +710,7 @@ public class Menu_GUI : MonoBehaviour
 				Ad_Mob.ShowTheBanner();
 			}
 			// Six buttons including "Remove the ads", so slot 5 is the leftmost limit.
-			Menu_GUI.myself.margine_sup_death = Menu_GUI.myself.posizioni_base[5] + (float)(Menu_GUI.myself.larghezza_bottone_input / 2) - (float)(Screen.width / 2);
+			Menu_GUI.myself.margine_sup_death = Menu_GUI.myself.posizioni_base[5] + Menu_GUI.myself.larghezza_bottone_input / 2 - Screen.width / 2;
 		}
 		else
 		{
@@ -775,7 +775,7 @@ public class Menu_GUI : MonoBehaviour
 			{
 				Menu_GUI.bar_score.color = new Color(1f, 1f, 0f);
 			}
-			Menu_GUI.bar_score.pixelInset = new Rect(Menu_GUI.bar_x, Menu_GUI.bar_y, Menu_GUI.bar_w * (float)Menu_GUI.punteggio, Menu_GUI.bar_h);
+			Menu_GUI.bar_score.pixelInset = new Rect(Menu_GUI.bar_x, Menu_GUI.bar_y, Menu_GUI.bar_w * Menu_GUI.punteggio, Menu_GUI.bar_h);
 		}
 		else if (SecurePlayerPrefs.GetInt(Keys.bar) == 1)
 		{
@@ -881,9 +881,9 @@ public class Menu_GUI : MonoBehaviour
 			{
 				total = 1f;
 			}
-			Move.speed = Mathf.Lerp(5f, (float)starting_speed, total);
+			Move.speed = Mathf.Lerp(5f, starting_speed, total);
 			Global.changeFullColor(Color.Lerp(a, b, total));
-			this.player_camera.fieldOfView = Mathf.Lerp(60f, (float)starting_fow, total);
+			this.player_camera.fieldOfView = Mathf.Lerp(60f, starting_fow, total);
 			AudioManager.SetSongVolume(Mathf.Lerp(temp_volume, 0f, total));
 			yield return new WaitForSeconds(0.017f * Time.deltaTime);
 		}
@@ -925,7 +925,7 @@ public class Menu_GUI : MonoBehaviour
 			{
 				// The best marker is drawn as a second bar whose length is the stored best, at
 				// 0.796 px per point on an 800 px screen.
-				Menu_GUI.bar_best.pixelInset = new Rect(Menu_GUI.bar_x, Menu_GUI.bar_y, Menu_GUI.bar_w * (float)SecurePlayerPrefs.GetInt(Menu_GUI.whichScore), Menu_GUI.bar_h);
+				Menu_GUI.bar_best.pixelInset = new Rect(Menu_GUI.bar_x, Menu_GUI.bar_y, Menu_GUI.bar_w * SecurePlayerPrefs.GetInt(Menu_GUI.whichScore), Menu_GUI.bar_h);
 				Menu_GUI.bar_score.pixelInset = new Rect(Menu_GUI.bar_x, Menu_GUI.bar_y, 0f, Menu_GUI.bar_h);
 			}
 		}
@@ -991,13 +991,13 @@ public class Menu_GUI : MonoBehaviour
 	/// </summary>
 	private IEnumerator gradualFade(int dir)
 	{
-		float f = (float)dir / 2f;
+		float f = dir / 2f;
 		Menu_GUI.score_menu.SetActive(true);
 		Menu_GUI.score_menu.transform.position = new Vector3(0.5f, 0.87f, 1f);
 		Menu_GUI.score_menu.guiText.fontSize = (int)(40f * Menu_GUI.font_ratio);
 		Color temp = Menu_GUI.score_menu.guiText.color;
-		Color a = new Color(temp.r, temp.g, temp.b, (float)(1 - dir));
-		Color b = new Color(temp.r, temp.g, temp.b, (float)dir);
+		Color a = new Color(temp.r, temp.g, temp.b, 1 - dir);
+		Color b = new Color(temp.r, temp.g, temp.b, dir);
 		Color a2 = new Color(0f, 0f, 0f, 0.5f - f);
 		Color b2 = new Color(0f, 0f, 0f, f);
 		float tot = 0f;

@@ -59,7 +59,7 @@ public class Tunnel : MonoBehaviour{
 		Global.rings = new GameObject[23];
 		cubi_di_riserva = new GameObject[numero_cubi_di_riserva];
 		for(int i=0; i<23; i++){
-			Global.rings[i] = Instantiate(ring_prefab, Vector3.forward*10*(float)i, Quaternion.identity) as GameObject;
+			Global.rings[i] = Instantiate(ring_prefab, Vector3.forward*10*i, Quaternion.identity) as GameObject;
 		}
 		for(int i=0; i<numero_cubi_di_riserva; i++){
 			cubi_di_riserva[i] = Instantiate(cube_prefab, Vector3.zero, Quaternion.identity) as GameObject;
