@@ -651,15 +651,7 @@ public class Menu_GUI : MonoBehaviour
 		{
 			first_tip = 0;
 		}
-		return string.Concat(new object[]
-		{
-			(!t) ? "SELECT INPUT" : "SELECT TRACK",
-			"<size=",
-			(int)(15f * Menu_GUI.font_ratio),
-			">\n\n\nTip: ",
-			this.input_tips[UnityEngine.Random.Range(first_tip, this.input_tips.Length)],
-			"</size>"
-		});
+		return ((!t) ? "SELECT INPUT" : "SELECT TRACK") + "<size=" + (int)(15f * Menu_GUI.font_ratio) + ">\n\n\nTip: " + this.input_tips[UnityEngine.Random.Range(first_tip, this.input_tips.Length)] + "</size>";
 	}
 
 	/// <summary>
@@ -781,23 +773,11 @@ public class Menu_GUI : MonoBehaviour
 		{
 			if (Menu_GUI.punteggio < SecurePlayerPrefs.GetInt(Menu_GUI.whichScore))
 			{
-				Menu_GUI.score.guiText.text = string.Concat(new object[]
-				{
-					"Score: ",
-					Menu_GUI.punteggio,
-					"\nBest: ",
-					SecurePlayerPrefs.GetInt(Menu_GUI.whichScore)
-				});
+				Menu_GUI.score.guiText.text = "Score: " + Menu_GUI.punteggio + "\nBest: " + SecurePlayerPrefs.GetInt(Menu_GUI.whichScore);
 			}
 			else
 			{
-				Menu_GUI.score.guiText.text = string.Concat(new object[]
-				{
-					"Score: ",
-					Menu_GUI.punteggio,
-					"\nBest: ",
-					Menu_GUI.punteggio
-				});
+				Menu_GUI.score.guiText.text = "Score: " + Menu_GUI.punteggio + "\nBest: " + Menu_GUI.punteggio;
 			}
 		}
 	}
