@@ -19,7 +19,7 @@ public abstract class AbstractObstacle {
 	/// The farthest ring (back 0), or the ring that many rings nearer to the player.
 	/// </summary>
 	protected static Transform anello(int back){
-		return Global.rings[(Global.array_index + 22 - back) % 23].transform;
+		return Global.rings[(Global.array_index + Global.RING_NUMBER - 1 - back) % Global.RING_NUMBER].transform;
 	}
 
 	/// <summary>

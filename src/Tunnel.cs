@@ -56,9 +56,9 @@ public class Tunnel : MonoBehaviour{
 	void Start () {
 		Global.tunnel = this.transform;	//the others can access from an accessible field
 		reset_static_variables();
-		Global.rings = new GameObject[23];
+		Global.rings = new GameObject[Global.RING_NUMBER];
 		cubi_di_riserva = new GameObject[numero_cubi_di_riserva];
-		for(int i=0; i<23; i++){
+		for(int i=0; i<Global.RING_NUMBER; i++){
 			Global.rings[i] = Instantiate(ring_prefab, Vector3.forward*10*i, Quaternion.identity) as GameObject;
 		}
 		for(int i=0; i<numero_cubi_di_riserva; i++){
