@@ -29,9 +29,9 @@ public class PatternTests
 			Play.Run("wait 0.02");
 			p.invoke();
 			int cubes = 0;
-			for (int back = 0; back < 23; back++)
+			for (int back = 0; back < Global.RING_NUMBER; back++)
 			{
-				Transform ring = Global.rings[(Global.array_index + 22 - back) % 23].transform;
+				Transform ring = Global.rings[(Global.array_index + Global.RING_NUMBER - 1 - back) % Global.RING_NUMBER].transform;
 				foreach (Transform piece in Pieces(ring))
 				{
 					Assert.True(back < 3, p + " lays on a near ring");
