@@ -46,7 +46,7 @@ public class Tunnel : MonoBehaviour{
 		{3,3,3,3,10,3,3,3,9},
 		{2,3,3,3,7 ,3,3,3,3}
 	};
-	private int[] rot_dalays = new int[]{0,0,0,0,2,0,0,0,2};
+	private int[] rot_delays = new int[]{0,0,0,0,2,0,0,0,2};
 	private int[] practice_delays = new int[]{1,1,1,4,4,1,1,1,1};
 
 	/// <summary>
@@ -104,12 +104,12 @@ public class Tunnel : MonoBehaviour{
 			if(Global.current_track == TRACK.MAELSTROM){
 				if(UnityEngine.Random.Range(0,3) == 0){
 					if(UnityEngine.Random.Range(0,5) == 0 && Global.tunnelRotation.canMaelstromGo()){
-						Global.tunnelRotation.maelstrom(rot_dalays[pa]);
-						Global.after_delay += 8 + rot_dalays[pending_animation]*2;
+						Global.tunnelRotation.maelstrom(rot_delays[pa]);
+						Global.after_delay += 8 + rot_delays[pending_animation]*2;
 						Debug.Log(Global.after_delay);
 					} else{
-						Global.tunnelRotation.addRotationInQueue(rot_dalays[pa]);
-						Global.after_delay += 3 + rot_dalays[pending_animation]*2;
+						Global.tunnelRotation.addRotationInQueue(rot_delays[pa]);
+						Global.after_delay += 3 + rot_delays[pending_animation]*2;
 					}
 				}
 			}else if(Global.current_track == TRACK.PRACTICE){
@@ -149,7 +149,7 @@ public class Tunnel : MonoBehaviour{
 		dictionary[8] = new Gradino();
 	}
 	/// <summary>
-	/// Index order must match the rows and columns of delay_matrix_1 and rot_dalays.
+	/// Index order must match the rows and columns of delay_matrix_1 and rot_delays.
 	/// </summary>
 	private void dic2(){
 		dictionary[0] = new Colonna_Che_Sporge();
