@@ -117,7 +117,7 @@ public static class Program
 			if (go.audio && go.audio.isPlaying && go.audio == go.GetComponents<AudioSource>()[0])
 				Console.WriteLine("song: " + go.audio.clip.name + " at volume " + go.audio.volume.ToString("F1", CultureInfo.InvariantCulture));
 		}
-		if (Global.m != null) Console.WriteLine("tunnel colour: " + Global.m.color);
+		if (Global.mat != null) Console.WriteLine("tunnel colour: " + Global.mat.color);
 		GameObject camera = GameObject.Find("Main Camera");
 		if (camera == null) return;
 		Vector3 centre = Global.rings[Global.array_index].transform.position, player = camera.transform.position;

@@ -37,9 +37,9 @@ public static class Global {
 	
 	public const int RING_NUMBER = 23;
 
-    public static Material m { get; set; }
+    public static Material mat { get; set; }
 
-    public static Material m2 { get; set; }
+    public static Material mat2 { get; set; }
 
     public static TRACK current_track { get; set; }
 
@@ -83,14 +83,14 @@ public static class Global {
     }
     public static void changeColor(Color c)
     {
-        m.SetColor("_Color", c);
-        m2.SetColor("_Color", c);
+        mat.SetColor("_Color", c);
+        mat2.SetColor("_Color", c);
     }
 
     public static void changeFullColor(Color c)
     {
-        m.SetColor("_Color", c);
-        m2.SetColor("_Color", c);
+        mat.SetColor("_Color", c);
+        mat2.SetColor("_Color", c);
         Menu_GUI.score.guiText.color = c;
     }
 }

@@ -134,14 +134,14 @@ public class Menu_GUI : MonoBehaviour
 			this.rate_string = "RATE\n\nTHIS\n\nGAME";
 		}
 		this.returning = false;
-		Global.m = this.mat;
-		Global.m2 = this.mat2;
-		Global.m.shader = Global.shader;
-		Global.m2.shader = Global.shader;
-		Global.m.SetFloat("_Power", 1f);
-		Global.m2.SetFloat("_Power", 1f);
-		Global.m.SetFloat("_WhiteIndex", 0f);
-		Global.m2.SetFloat("_WhiteIndex", 0f);
+		Global.mat = this.mat;
+		Global.mat2 = this.mat2;
+		Global.mat.shader = Global.shader;
+		Global.mat2.shader = Global.shader;
+		Global.mat.SetFloat("_Power", 1f);
+		Global.mat2.SetFloat("_Power", 1f);
+		Global.mat.SetFloat("_WhiteIndex", 0f);
+		Global.mat2.SetFloat("_WhiteIndex", 0f);
 		// find_objects must run before anything below touches the bars, score, score_menu or
 		// avviso.
 		this.fade = base.transform.FindChild("fade").gameObject;
@@ -818,7 +818,7 @@ public class Menu_GUI : MonoBehaviour
 
 	private IEnumerator start_sequence_coroutine(bool fade, Color b)
 	{
-		Color a = Global.m2.color;
+		Color a = Global.mat2.color;
 		// Without fade the volume target is 0 from 0, so the song stays silent.
 		float temp_volume = 0f;
 		if (fade)

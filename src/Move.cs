@@ -60,8 +60,8 @@ public class Move : MonoBehaviour {
 		float t = 0f;
 		do{
 			t += Time.deltaTime;
-			Global.m.SetFloat("_WhiteIndex", t);
-			Global.m2.SetFloat("_WhiteIndex", t);
+			Global.mat.SetFloat("_WhiteIndex", t);
+			Global.mat2.SetFloat("_WhiteIndex", t);
 			yield return new WaitForSeconds(0.017f * Time.deltaTime);
 		}while(t < 1f);
 		

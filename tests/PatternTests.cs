@@ -107,10 +107,10 @@ public class PatternTests
 		Play.Run("wait 1\nclick PLAY\nwait 0.3\nclick MAELSTROM\nwait 0.7");
 		Assert.NotNull(Global.tunnelRotation);
 		Move.play = false;
-		Color before = Global.m.color;
+		Color before = Global.mat.color;
 		Global.tunnelRotation.addRotationInQueue(0);
 		Assert.Equal(90f, Mathf.Abs(Turn(() => Menu_GUI.rotazioni == 1)), 1);
-		Assert.NotEqual(before, Global.m.color);
+		Assert.NotEqual(before, Global.mat.color);
 		Global.tunnelRotation.maelstrom(0);
 		Assert.Equal(630f, Mathf.Abs(Turn(() => Menu_GUI.maelstrom_counter == 1)), 1);
 		Vector3 player = GameObject.Find("Main Camera").transform.position - Global.rings[Global.array_index].transform.position;
