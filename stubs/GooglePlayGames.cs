@@ -1,4 +1,4 @@
-// Stand-in for the Google Play Games plugin: activation, and the types the first commit's delegates name.
+// Stand-in for the Google Play Games plugin: activation, and the types the game's delegates name.
 // The sign-in, scores and boards are in UnityEngine/Social.cs.
 namespace GooglePlayGames {
 	
